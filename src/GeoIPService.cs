@@ -22,7 +22,7 @@ namespace ServerEngine.GeoIP
         public string GetCountryCode(string ipAddress)
         {
             if (string.IsNullOrEmpty(ipAddress)) return "NA";
-            if (ipAddress.Contains("10.9")) return "2B";
+            if (ipAddress.StartsWith("10.9.")) return "2B";
 
             try
             {
@@ -39,7 +39,7 @@ namespace ServerEngine.GeoIP
 
         public Country GetCountry(string ipAddress)
         {
-            if (string.IsNullOrEmpty(ipAddress) || ipAddress.Contains("10.9")) return null;
+            if (string.IsNullOrEmpty(ipAddress) || ipAddress.StartsWith("10.9.")) return null;
 
             try
             {

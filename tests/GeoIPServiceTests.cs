@@ -11,6 +11,7 @@ namespace ServerEngine.GeoIP.Tests
         {
             Assert.Equal("US", _geoIP.GetCountryCode("8.8.8.8"));
             Assert.Equal("CZ", _geoIP.GetCountryCode("83.208.93.244"));
+            Assert.Equal("KR", _geoIP.GetCountryCode("110.9.1.1"));
         }
 
         [Fact]
@@ -19,6 +20,7 @@ namespace ServerEngine.GeoIP.Tests
             var country = _geoIP.GetCountry("81.2.69.142");
             Assert.Equal("GB", country.IsoCode);
             Assert.Equal("United Kingdom", country.Name);
+            Assert.Equal("US", _geoIP.GetCountry("8.8.10.9")?.IsoCode);
         }
 
         [Fact]
