@@ -29,7 +29,7 @@ namespace ServerEngine.GeoIP
                 // Country throws for unparsable or unlisted addresses; every exception becomes
                 // "NA", the same as empty input.
                 var response = _databaseReader.Country(ipAddress);
-                return response.Country.IsoCode;
+                return response.Country.IsoCode ?? "NA";
             }
             catch (Exception)
             {
@@ -44,7 +44,7 @@ namespace ServerEngine.GeoIP
             try
             {
                 var response = _databaseReader.Country(ipAddress);
-                return response.Country;
+                return response.Country.IsoCode == null ? null : response.Country;
             }
             catch (Exception)
             {
